@@ -94,7 +94,11 @@ namespace HttpServer
 
         public HttpInputItem this[string name]
         {
-            get { return _values[name] == null ? null : new HttpInputItem { Value = _values[name] }; }
+            get
+            {
+                string value = _values[name];
+                return value == null ? null : new HttpInputItem { Value = value };
+            }
         }
     }
 
