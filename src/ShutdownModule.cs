@@ -15,8 +15,7 @@ namespace WIFIShutdown
                 HttpInputItem instruct = request.QueryString["instruct"];
                 if (instruct != null)
                 {
-                    string instr=instruct.Value;
-                    if (string.Compare(instr, "shutdown", true) == 0)
+                    if (string.Compare(instruct.Value, "shutdown", true) == 0)
                     {
                         System.Diagnostics.Process.Start(@"c:/windows/system32/shutdown.exe", @"-s -t 0");
                         System.IO.StreamWriter sw = new System.IO.StreamWriter(response.Body);
